@@ -24,7 +24,6 @@ public static class Player
 
     public static void Build()
     {
-        GameObject.sc.Clear();
         hajimeta.Clear();
         kasanari.Clear();
         GameObject hantei = new GameObject("hantei");
@@ -133,7 +132,8 @@ public static class Player
 
     public static string Miseru(int b)
     {
-        Image i = Kado(b).GetComponent<Image>(), pt = Kado(b).transform.Find("pt").GetComponent<Image>();
+        Transform t = Kado(b).transform;
+        Image i = t.GetComponent<Image>(), pt = t.Find("pt").GetComponent<Image>();
         return (i.enabled ? i.sprite?.name : pt.enabled ? pt.sprite?.name : null) ?? "";
     }
 
