@@ -55,7 +55,7 @@ public class animesc : MonoBehaviour
         {
             takasa += ue;
             kaku += kai;
-            float kax = 40*(float)Mathf.Sin(kaku*0.017453292f)+syokix;
+            float kax = 40*Mathf.Sin(kaku*Mathf.Deg2Rad)+syokix;
             tra.localPosition = new Vector3(kax, takasa, 0);
         }
 	}
