@@ -35,7 +35,7 @@ public class meinsc : MonoBehaviour
         onkyo = GetComponent<AudioSource>();
         for (int i = 0; i < 36; i++)
         {
-            GameObject ka = Instantiate(pane, transform.position, transform.rotation) as GameObject;
+            GameObject ka = Instantiate(pane, transform.position, transform.rotation);
             ka.transform.SetParent(transform, false);
             ka.transform.localPosition = new Vector3(i % 6 * 100 - 250, 250 - i / 6 * 100, 0);
             kado[i] = ka.GetComponent<panerusc>();

@@ -121,14 +121,12 @@ public class panerusc : MonoBehaviour
 		case 141:
 			t++;
 			if (t >= 2) {//２フレーム後にエフェクトを出して、
-				int i = 0;
 				float k = 0;
-				for (i = 0; i < 8; i++) {
+				for (int i = 0; i < 8; i++) {
 
-					GameObject ha = Instantiate (hantei, transform.position, transform.rotation) as GameObject;
+					GameObject ha = Instantiate (hantei, transform.position, transform.rotation);
 					ha.transform.SetParent (this.transform, false);
-					RectTransform rectOfTenimg = ha.GetComponent<RectTransform> ();
-					rectOfTenimg.localPosition = new Vector3 (0, 0, 0);
+					ha.GetComponent<RectTransform> ().localPosition = new Vector3 (0, 0, 0);
 					hanteisc sc = ha.GetComponent<hanteisc> ();
 					sc.kaku = k;
 					sc.joutai = joutai;
