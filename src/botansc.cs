@@ -38,11 +38,11 @@ public class botansc : MonoBehaviour
                 break;
 
             case 10:
-                meinsc.volme(true);
+                meinsc.volume(true);
                 break;
 
             case 20:
-                meinsc.volme(false);
+                meinsc.volume(false);
                 break;
 
             case 40:

@@ -173,7 +173,7 @@ public class meinsc : MonoBehaviour
         onkyo.PlayOneShot(c, v);
     }
 
-    public void volme(bool ue)
+    public void volume(bool ue)
     {
         onkyo.volume = Mathf.Clamp01(onkyo.volume + (ue ? 0.1f : -0.1f));
     }
