@@ -14,7 +14,7 @@ public static class Player
 
     static Sprite[] E(string n, int k) => Enumerable.Range(0, k).Select(i => new Sprite { name = n + i }).ToArray();
 
-    public static IEnumerable<T> Of<T>() => GameObject.sc.SelectMany(g => g.comps).OfType<T>();
+    public static IEnumerable<T> Of<T>() => GameObject.shiin.SelectMany(g => g.comps).OfType<T>();
 
     public static meinsc Mein => GameObject.Find("mein").GetComponent<meinsc>();
 
@@ -49,7 +49,7 @@ public static class Player
         a.haato = true;
         a.sp = E("haato", 1);
         haato.AddComponent<kierusc>().tt = 180;
-        GameObject.sc.Clear();
+        GameObject.shiin.Clear();
 
         GameObject mein = new GameObject("mein");
         mein.AddComponent<AudioSource>();
@@ -103,7 +103,7 @@ public static class Player
 
     static void Nozoku(Transform t)
     {
-        GameObject.sc.Remove(t.gameObject);
+        GameObject.shiin.Remove(t.gameObject);
         t.parent?.kids.Remove(t);
         t.kids.ToList().ForEach(Nozoku);
     }

@@ -102,7 +102,7 @@ namespace UnityEngine
 
     public class GameObject : Object
     {
-        internal static List<GameObject> sc = new List<GameObject>();
+        internal static List<GameObject> shiin = new List<GameObject>();
         internal List<Component> comps = new List<Component>();
         public string tag;
         public Transform transform;
@@ -111,7 +111,7 @@ namespace UnityEngine
         {
             name = n;
             transform = AddComponent<RectTransform>();
-            sc.Add(this);
+            shiin.Add(this);
         }
 
         public T GetComponent<T>() => (T)(object)comps.Find(c => c is T);
@@ -123,7 +123,7 @@ namespace UnityEngine
             return c;
         }
 
-        public static GameObject Find(string n) => sc.Find(g => g.name == n);
+        public static GameObject Find(string n) => shiin.Find(g => g.name == n);
     }
 
     public class AudioSource : Behaviour
