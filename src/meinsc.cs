@@ -33,7 +33,7 @@ public class meinsc : MonoBehaviour
     void Start()
     {
         onkyo = GetComponent<AudioSource>();
-        for (int i = 0; i < 36; i++)
+        for (int i = 0; i < kado.Length; i++)
         {
             GameObject ka = Instantiate(pane, transform.position, transform.rotation);
             ka.transform.SetParent(transform, false);
@@ -43,7 +43,7 @@ public class meinsc : MonoBehaviour
         }
         totta = new bool[cg.Length][];
         for (int i = 0; i < cg.Length; i++)
-            totta[i] = new bool[36];
+            totta[i] = new bool[kado.Length];
     }
 
     void Update()
@@ -77,13 +77,13 @@ public class meinsc : MonoBehaviour
                 break;
             case 55:
                 //配る
-                for (int i = 0; i < 36; i++)
+                for (int i = 0; i < kado.Length; i++)
                 {
                     oboe[i] = -1;
                     kado[i].egara = i / 2;
                     kado[i].patan = 10;
                 }
-                for (int i = 35; i > 0; i--)
+                for (int i = kado.Length - 1; i > 0; i--)
                 {
                     int j = Random.Range(0, i + 1);
                     int e = kado[i].egara;
